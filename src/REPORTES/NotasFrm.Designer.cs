@@ -1,0 +1,69 @@
+namespace REPORTES
+{
+    partial class NotasFrm
+    {
+        private System.ComponentModel.IContainer components = null;
+        private Microsoft.Reporting.WinForms.ReportViewer reportViewer1;
+        private REPORTES.dt_base dt_base;
+        private System.Windows.Forms.BindingSource bs_Notas;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            Microsoft.Reporting.WinForms.ReportDataSource reportDataSource1 = new Microsoft.Reporting.WinForms.ReportDataSource();
+            this.dt_base = new REPORTES.dt_base();
+            this.reportViewer1 = new Microsoft.Reporting.WinForms.ReportViewer();
+            this.bs_Notas = new System.Windows.Forms.BindingSource(this.components);
+            ((System.ComponentModel.ISupportInitialize)(this.dt_base)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bs_Notas)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // dt_base
+            // 
+            this.dt_base.DataSetName = "dt_base";
+            this.dt_base.SchemaSerializationMode = System.Data.SchemaSerializationMode.IncludeSchema;
+            // 
+            // reportViewer1
+            // 
+            this.reportViewer1.Dock = System.Windows.Forms.DockStyle.Fill;
+            reportDataSource1.Name = "Notas";
+            reportDataSource1.Value = this.bs_Notas;
+            this.reportViewer1.LocalReport.DataSources.Add(reportDataSource1);
+            this.reportViewer1.LocalReport.ReportEmbeddedResource = "REPORTES.Notas.rdlc";
+            this.reportViewer1.Location = new System.Drawing.Point(10, 10);
+            this.reportViewer1.Name = "reportViewer1";
+            this.reportViewer1.Size = new System.Drawing.Size(766, 486);
+            this.reportViewer1.TabIndex = 0;
+            // 
+            // bs_Notas
+            // 
+            this.bs_Notas.DataMember = "NOTAS";
+            this.bs_Notas.DataSource = this.dt_base;
+            // 
+            // NotasFrm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.FromArgb(166, 70, 134);
+            this.ClientSize = new System.Drawing.Size(786, 506);
+            this.Controls.Add(this.reportViewer1);
+            this.Name = "NotasFrm";
+            this.Padding = new System.Windows.Forms.Padding(10);
+            this.Text = "Notas";
+            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Shown += new System.EventHandler(this.Form1_Shown);
+            ((System.ComponentModel.ISupportInitialize)(this.dt_base)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bs_Notas)).EndInit();
+            this.ResumeLayout(false);
+        }
+    }
+}
