@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using CLASES;
+
+namespace CONTROLADORA
+{
+    public class ctrlMucamas
+    {
+        // Which maid has which unit.
+        private static readonly List<cMucamaSeleccion> _lista = new List<cMucamaSeleccion>();
+
+        public List<cMucamaSeleccion> DevolverLista() => _lista;
+
+        // The maid of that unit, or null.
+        public cMucama Buscar(cUnidad unidad) => _lista.Find(s => s.DeberUnidad.Unidad == unidad)?.Mucama;
+    }
+}
