@@ -66,7 +66,7 @@ namespace REPORTES {
                                 row["Ingreso"] = "Egresos";
                                 // The concept is chosen by an exact comparison with the account
                                 // holder's name.
-                                if (obj.oContrato().Cuenta.Titular=="Titular Ejemplo (3)")
+                                if (obj.oContrato().Cuenta.Titular=="Carlos Gomez Ruiz (3)")
                                     row["Concepto"] = "Balnearios";
                                 else
                                     row["Concepto"] = "Departamentos con servicios ";
