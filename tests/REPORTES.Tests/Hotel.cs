@@ -26,6 +26,8 @@ namespace REPORTES.Tests
 
         protected Hotel()
         {
+            // Amounts and dates are compared as text: one culture whatever the machine's.
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
             new ctrlReservas().DevolverLista().Clear();
             new ctrlUnidades().DevolverLista().Clear();
             new ctrlMucamas().DevolverLista().Clear();
