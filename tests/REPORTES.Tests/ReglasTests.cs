@@ -37,13 +37,16 @@ namespace REPORTES.Tests
             // Income to an owner's account is also paid out: an Egresos row of the same amount.
             Op(c, true, 200, "Alquiler", "Dpto 1", Cuenta, Contrato(p, false));
             Op(c, true, 80, "Alquiler", "Propio", Cuenta, Contrato(p, true));
+            // The beach account's income is paid out as Balnearios.
+            Op(c, true, 70, "Alquiler", "Carpa", Cuenta, new cContrato(new cCuenta("Carlos Gomez Ruiz (3)", false, new cPropietario("Carlos")), D, D, 0, 0));
             using (var f = new CajaMensualFrm(c))
             {
                 ReportViewer v = Ver(f);
-                Assert.Equal("Egresos,Ingresos,Ingresos,Ingresos", Col(v, "Ingreso", "Operaciones"));
+                Assert.Equal("Egresos,Egresos,Ingresos,Ingresos,Ingresos,Ingresos", Col(v, "Ingreso", "Operaciones"));
                 Assert.Equal("Egresos|Departamentos con servicios |Dpto 1|Cta Juan-Cuenta|200", T(v, "Operaciones").Split(';')[0]);
-                Assert.Equal("320", P(v, "Ingresos"));
-                Assert.Equal("200", P(v, "Egresos"));
+                Assert.Equal("Egresos|Balnearios||Carlos Gomez Ruiz (3)-Cuenta|70", T(v, "Operaciones").Split(';')[1]);
+                Assert.Equal("390", P(v, "Ingresos"));
+                Assert.Equal("270", P(v, "Egresos"));
             }
         }
 
