@@ -11,7 +11,10 @@ namespace CLASES
             Descripcion = descripcion;
         }
         public string Descripcion { get; set; }
-        public override string ToString() => Descripcion;
+        public override string ToString()
+        {
+            return Descripcion;
+        }
     }
 
     public class cFormaPago
@@ -59,9 +62,18 @@ namespace CLASES
         public cConcepto Subconcepto { get; set; }
         public cFormaPago FormaPago { get; set; }
         public string Comentario { get; set; }
-        public bool EsIngreso() => _ingreso;
-        public cContrato oContrato() => _contrato;
-        public cCaja Caja() => _caja;
+        public bool EsIngreso()
+        {
+            return _ingreso;
+        }
+        public cContrato oContrato()
+        {
+            return _contrato;
+        }
+        public cCaja Caja()
+        {
+            return _caja;
+        }
     }
 
     // A payment for a stay.
@@ -77,8 +89,14 @@ namespace CLASES
             _ocupacion = ocupacion;
             _cotizacion = cotizacion;
         }
-        public decimal Cotizacion() => _cotizacion;
-        public cEstadia Ocupacion() => _ocupacion;
+        public decimal Cotizacion()
+        {
+            return _cotizacion;
+        }
+        public cEstadia Ocupacion()
+        {
+            return _ocupacion;
+        }
     }
 
     // A deposit; while Pendiente it is not money yet and no total counts it.
@@ -114,9 +132,15 @@ namespace CLASES
             Fecha = fecha;
         }
         public DateTime Fecha { get; set; }
-        public List<cOperacion> Operaciones() => _operaciones;
+        public List<cOperacion> Operaciones()
+        {
+            return _operaciones;
+        }
         // The closing balance of each payment form.
-        public List<cSubtotal> Subtotales() => _subtotales;
+        public List<cSubtotal> Subtotales()
+        {
+            return _subtotales;
+        }
 
         // Opening balance = closing balance less the month's net movement in that payment form.
         // Pending deposits do not move money, nor does income that goes on to an owner's account
@@ -137,6 +161,9 @@ namespace CLASES
         }
 
         // Month and year, e.g. "marzo 2024" (current culture).
-        public override string ToString() => Fecha.ToString("MMMM yyyy");
+        public override string ToString()
+        {
+            return Fecha.ToString("MMMM yyyy");
+        }
     }
 }

@@ -29,12 +29,30 @@ namespace CLASES
         public string Nombre { get; set; }
         // Text: the callers only print it.
         public string DNI { get; set; }
-        public string Direccion() => _direccion;
-        public string Telefono() => _telefono;
-        public string Celular() => _celular;
-        public string Mail() => _mail;
-        public string Profesion() => _profesion;
-        public cLocalidad oLocalidad() => _localidad;
+        public string Direccion()
+        {
+            return _direccion;
+        }
+        public string Telefono()
+        {
+            return _telefono;
+        }
+        public string Celular()
+        {
+            return _celular;
+        }
+        public string Mail()
+        {
+            return _mail;
+        }
+        public string Profesion()
+        {
+            return _profesion;
+        }
+        public cLocalidad oLocalidad()
+        {
+            return _localidad;
+        }
     }
 
     /// <summary>

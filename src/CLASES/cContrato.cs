@@ -15,8 +15,14 @@ namespace CLASES
         public string Titular { get; set; }
         // The house's own account; otherwise an owner's.
         public bool Propia { get; set; }
-        public string Propietario => _propietario.Nombre;
-        public cPropietario oPropietario() => _propietario;
+        public string Propietario
+        {
+            get { return _propietario.Nombre; }
+        }
+        public cPropietario oPropietario()
+        {
+            return _propietario;
+        }
     }
 
     // An owner's contract over a period.
@@ -36,6 +42,9 @@ namespace CLASES
         public decimal Total { get; set; }
         // An amount: the callers print it with ToString() like Total, not as a date.
         public decimal Limite { get; set; }
-        public override string ToString() => Cuenta.Titular + " " + Desde.ToShortDateString() + " al " + Hasta.ToShortDateString();
+        public override string ToString()
+        {
+            return Cuenta.Titular + " " + Desde.ToShortDateString() + " al " + Hasta.ToShortDateString();
+        }
     }
 }

@@ -17,7 +17,10 @@ namespace CLASES
             Descripcion = descripcion;
             reserva.Agregar(this);
         }
-        public cReserva Reserva() => _reserva;
+        public cReserva Reserva()
+        {
+            return _reserva;
+        }
         public cLugar Lugar { get; }
         public DateTime Desde { get; set; }
         // Departure day: the last night is the day before.
@@ -27,7 +30,10 @@ namespace CLASES
         public decimal Importe { get; set; }
 
         // Holds the night of fecha: Desde <= fecha < Hasta, by date.
-        public bool Ocupa(DateTime fecha) => Desde.Date <= fecha.Date && fecha.Date < Hasta.Date;
+        public bool Ocupa(DateTime fecha)
+        {
+            return Desde.Date <= fecha.Date && fecha.Date < Hasta.Date;
+        }
     }
 
     public class cEstadiaCompleja : cEstadia
@@ -45,8 +51,14 @@ namespace CLASES
         public int Pax { get; set; }
         // The bed arrangement of the unit for this stay.
         public cTipoReserva Tipo { get; set; }
-        public cPaquete Paquete() => _paquete;
-        public bool IsCheckIn(DateTime fecha) => Desde.Date == fecha.Date;
+        public cPaquete Paquete()
+        {
+            return _paquete;
+        }
+        public bool IsCheckIn(DateTime fecha)
+        {
+            return Desde.Date == fecha.Date;
+        }
 
         // A crib goes with the stay: an extra of its reservation named "Cuna..." for this unit that
         // overlaps the stay (the way CambiosUnidadesFrm recognises one).

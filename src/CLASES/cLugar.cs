@@ -36,8 +36,14 @@ namespace CLASES
             _tipo = tipo;
         }
         public string Nombre { get; set; }
-        public cTipoLugar Tipo() => _tipo;
-        public override string ToString() => Nombre;
+        public cTipoLugar Tipo()
+        {
+            return _tipo;
+        }
+        public override string ToString()
+        {
+            return Nombre;
+        }
     }
 
     public class cUnidad : cLugar

@@ -21,7 +21,10 @@ namespace CLASES
         public string Respuesta { get; set; } = "";
         public bool Resuelto { get; set; }
         // A maintenance note.
-        public bool M() => _mantenimiento;
+        public bool M()
+        {
+            return _mantenimiento;
+        }
     }
 
     // A running total under one name.
@@ -33,6 +36,9 @@ namespace CLASES
         }
         public string Concepto { get; }
         public decimal Total { get; private set; }
-        public void AgregarOperacion(decimal importe) => Total += importe;
+        public void AgregarOperacion(decimal importe)
+        {
+            Total += importe;
+        }
     }
 }

@@ -35,7 +35,10 @@ namespace CLASES
             Hasta = hasta;
             _comida = comida;
         }
-        public int ID() => _id;
+        public int ID()
+        {
+            return _id;
+        }
         // The number shown to people: the id unless set otherwise.
         public int Nro { get; set; }
         public cCliente Cliente { get; set; }
@@ -46,16 +49,37 @@ namespace CLASES
         public string Comentarios { get; set; } = "";
         public string Origen { get; set; } = "";
         public string Observaciones { get; set; } = "";
-        public eComida Comida() => _comida;
+        public eComida Comida()
+        {
+            return _comida;
+        }
         // Its account is closed, so the monthly billing takes it.
-        public bool Cerrada() => _cerrada;
-        public void Cerrar() => _cerrada = true;
+        public bool Cerrada()
+        {
+            return _cerrada;
+        }
+        public void Cerrar()
+        {
+            _cerrada = true;
+        }
 
-        public List<cEstadiaCompleja> EstadiasComplejas() => _estadias;
-        public List<cEstadia> Adicionales() => _adicionales;
+        public List<cEstadiaCompleja> EstadiasComplejas()
+        {
+            return _estadias;
+        }
+        public List<cEstadia> Adicionales()
+        {
+            return _adicionales;
+        }
         // Sales and payments hold what ctrlReservas.CargarVentas / CargarPagos put in.
-        public List<cVenta> Ventas() => _ventas;
-        public List<cPago> Pagos() => _pagos;
+        public List<cVenta> Ventas()
+        {
+            return _ventas;
+        }
+        public List<cPago> Pagos()
+        {
+            return _pagos;
+        }
 
         internal void Agregar(cEstadia estadia)
         {
@@ -65,11 +89,23 @@ namespace CLASES
                 _adicionales.Add(estadia);
         }
 
-        public decimal TotalEstadiasComplejas() => _estadias.Sum(e => e.Importe);
-        public decimal TotalItemsAdicionales() => _adicionales.Sum(e => e.Importe);
-        public decimal TotalVentas() => _ventas.Sum(v => v.ItemsConsumos().Sum(i => i.Importe));
+        public decimal TotalEstadiasComplejas()
+        {
+            return _estadias.Sum(e => e.Importe);
+        }
+        public decimal TotalItemsAdicionales()
+        {
+            return _adicionales.Sum(e => e.Importe);
+        }
+        public decimal TotalVentas()
+        {
+            return _ventas.Sum(v => v.ItemsConsumos().Sum(i => i.Importe));
+        }
         // The three charge rows of ResumenDeCuentaFrm.
-        public decimal TotalEstadia() => TotalEstadiasComplejas() + TotalItemsAdicionales() + TotalVentas();
+        public decimal TotalEstadia()
+        {
+            return TotalEstadiasComplejas() + TotalItemsAdicionales() + TotalVentas();
+        }
 
         // Income adds, a refund (expense) takes off; a quoted currency counts at its quote, rounded
         // to 2 decimals, as ResumenDeCuentaFrm prints them.
@@ -79,6 +115,9 @@ namespace CLASES
                 * (p.FormaPago.Cotizar ? Math.Round(p.Importe * p.Cotizacion(), 2) : p.Importe));
         }
         // Saldo = Total - Deposito: the sum of ResumenDeCuentaFrm's payment table.
-        public decimal TotalRestante() => TotalEstadia() - TotalPagos();
+        public decimal TotalRestante()
+        {
+            return TotalEstadia() - TotalPagos();
+        }
     }
 }

@@ -33,10 +33,16 @@ namespace CLASES
         public bool PorUnaPlaza { get; set; }
         public bool PorDosPlazas { get; set; }
 
-        public int CalcularCantidad(cEstadiaCompleja estadia) => Calcular(estadia.Tipo, estadia.Pax);
+        public int CalcularCantidad(cEstadiaCompleja estadia)
+        {
+            return Calcular(estadia.Tipo, estadia.Pax);
+        }
 
         // An empty unit made up in arrangement tipo: per-guest pieces for every place of its beds.
-        public int CalcularCantidad(cTipoReserva tipo, cUnidad unidad) => Calcular(tipo, tipo.Simples + 2 * tipo.Dobles);
+        public int CalcularCantidad(cTipoReserva tipo, cUnidad unidad)
+        {
+            return Calcular(tipo, tipo.Simples + 2 * tipo.Dobles);
+        }
 
         private int Calcular(cTipoReserva tipo, int pax)
         {
@@ -82,8 +88,14 @@ namespace CLASES
         }
         public string Nombre { get; set; }
         // Served at the bar (breakfast).
-        public bool Bar() => _bar;
-        public List<cDeber> Deberes() => _deberes;
+        public bool Bar()
+        {
+            return _bar;
+        }
+        public List<cDeber> Deberes()
+        {
+            return _deberes;
+        }
     }
 
     public class cPaquete
@@ -96,6 +108,9 @@ namespace CLASES
             _servicios = new List<cServicio>(servicios);
         }
         public string Nombre { get; set; }
-        public List<cServicio> Servicios() => _servicios;
+        public List<cServicio> Servicios()
+        {
+            return _servicios;
+        }
     }
 }

@@ -27,9 +27,15 @@ namespace CLASES
             Fecha = fecha;
         }
         public DateTime Fecha { get; set; }
-        public cEstadia Estadia() => _estadia;
+        public cEstadia Estadia()
+        {
+            return _estadia;
+        }
         // Holds what ctrlVentas.CargarItemsConsumos puts in.
-        public List<cItemConsumo> ItemsConsumos() => _items;
+        public List<cItemConsumo> ItemsConsumos()
+        {
+            return _items;
+        }
     }
 
     public class cItemConsumo
@@ -43,6 +49,9 @@ namespace CLASES
         public cVenta Venta { get; }
         public cConsumo Consumo { get; set; }
         public int Cant { get; set; }
-        public decimal Importe => Cant * Consumo.Precio;
+        public decimal Importe
+        {
+            get { return Cant * Consumo.Precio; }
+        }
     }
 }

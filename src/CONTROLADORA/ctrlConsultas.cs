@@ -11,7 +11,10 @@ namespace CONTROLADORA
         // The cash books, each holding its operations.
         private static readonly List<cCaja> _lista = new List<cCaja>();
 
-        public List<cCaja> DevolverLista() => _lista;
+        public List<cCaja> DevolverLista()
+        {
+            return _lista;
+        }
 
         // The contract's operations by date, pending deposits left out, Importe as stored (positive).
         // Fecha is short-date text (the forms copy it into text columns); id_ocupacion is the id of
@@ -34,7 +37,9 @@ namespace CONTROLADORA
                 .Where(o => o.oContrato() == contrato && !(o is cSenia && ((cSenia)o).Pendiente)).OrderBy(o => o.Fecha);
             foreach (cOperacion op in operaciones)
             {
-                cEstadia estadia = (op as cPago)?.Ocupacion();
+                cEstadia estadia = null;
+                if (op is cPago)
+                    estadia = ((cPago)op).Ocupacion();
                 tabla.Rows.Add(op.Nro, op.Fecha.ToShortDateString(), op.EsIngreso(), op.Concepto.Descripcion,
                     op.Subconcepto.Descripcion, op.Comentario, op.Caja().ToString(), contrato.Cuenta.Titular,
                     op.FormaPago.Nombre, op.Importe, estadia == null ? (object)DBNull.Value : estadia.Reserva().ID());

@@ -8,9 +8,18 @@ namespace CONTROLADORA
         // Which maid has which unit.
         private static readonly List<cMucamaSeleccion> _lista = new List<cMucamaSeleccion>();
 
-        public List<cMucamaSeleccion> DevolverLista() => _lista;
+        public List<cMucamaSeleccion> DevolverLista()
+        {
+            return _lista;
+        }
 
         // The maid of that unit, or null.
-        public cMucama Buscar(cUnidad unidad) => _lista.Find(s => s.DeberUnidad.Unidad == unidad)?.Mucama;
+        public cMucama Buscar(cUnidad unidad)
+        {
+            cMucamaSeleccion seleccion = _lista.Find(s => s.DeberUnidad.Unidad == unidad);
+            if (seleccion == null)
+                return null;
+            return seleccion.Mucama;
+        }
     }
 }

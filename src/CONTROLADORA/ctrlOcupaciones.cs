@@ -10,7 +10,10 @@ namespace CONTROLADORA
         private static readonly List<cEstadiaCompleja> _lista = new List<cEstadiaCompleja>();
 
         // What CargarDesde loaded last.
-        public List<cEstadiaCompleja> DevolverLista() => _lista;
+        public List<cEstadiaCompleja> DevolverLista()
+        {
+            return _lista;
+        }
 
         // Loads the stays of non-cancelled reservations that hold a night from desde up to, not
         // including, hasta (the monthly forms pass a calendar month).

@@ -10,7 +10,10 @@ namespace CONTROLADORA
     {
         private static readonly List<cReserva> _lista = new List<cReserva>();
 
-        public List<cReserva> DevolverLista() => _lista;
+        public List<cReserva> DevolverLista()
+        {
+            return _lista;
+        }
 
         private IEnumerable<cEstadiaCompleja> Estadias()
         {
@@ -24,9 +27,15 @@ namespace CONTROLADORA
         }
 
         // Non-cancelled stays holding the night of fecha (Desde <= fecha < Hasta).
-        public List<cEstadiaCompleja> OcupacionesDelDia(DateTime fecha) => ConCuentas(Estadias().Where(e => e.Ocupa(fecha)));
+        public List<cEstadiaCompleja> OcupacionesDelDia(DateTime fecha)
+        {
+            return ConCuentas(Estadias().Where(e => e.Ocupa(fecha)));
+        }
 
-        public List<cEstadiaCompleja> Check_In(DateTime fecha) => ConCuentas(Estadias().Where(e => e.Desde.Date == fecha.Date));
+        public List<cEstadiaCompleja> Check_In(DateTime fecha)
+        {
+            return ConCuentas(Estadias().Where(e => e.Desde.Date == fecha.Date));
+        }
 
         // Stays leaving on fecha; cargarCuentas also loads their reservations' sales and payments,
         // whose balance In_OutFrm prints (ForecastFrm only counts them).
@@ -68,7 +77,7 @@ namespace CONTROLADORA
         {
             r.Pagos().Clear();
             r.Pagos().AddRange(new ctrlConsultas().DevolverLista().SelectMany(c => c.Operaciones()).OfType<cPago>()
-                .Where(p => p.Ocupacion()?.Reserva() == r && !(p is cSenia && ((cSenia)p).Pendiente)));
+                .Where(p => p.Ocupacion() != null && p.Ocupacion().Reserva() == r && !(p is cSenia && ((cSenia)p).Pendiente)));
         }
 
         // One row a stay (DNI, NombreCliente, Unidad, Pax, Regimen) and the pax of each meal plan. The
@@ -86,7 +95,8 @@ namespace CONTROLADORA
                 fila["Pax"] = e.Pax;
                 fila["Regimen"] = regimen;
                 tabla.Rows.Add(fila);
-                totales.TryGetValue(regimen, out int pax);
+                int pax;
+                totales.TryGetValue(regimen, out pax);
                 totales[regimen] = pax + e.Pax;
             }
             return totales;
@@ -107,7 +117,10 @@ namespace CONTROLADORA
         }
 
         // A hotel reservation has a stay in a unit of the hotel, not in an owner's flat.
-        public bool EsHotel(cReserva r) => r.EstadiasComplejas().Exists(e => !(e.Lugar is cUnidadExterna));
+        public bool EsHotel(cReserva r)
+        {
+            return r.EstadiasComplejas().Exists(e => !(e.Lugar is cUnidadExterna));
+        }
 
         // The extra goes with a stay of its reservation: in the unit its Descripcion names, overlapping it.
         public bool CorrespondeAUnaEstadia(cEstadia extra)

@@ -7,6 +7,9 @@ namespace CONTROLADORA
     {
         private static readonly List<cTarea> _lista = new List<cTarea>();
 
-        public List<cTarea> DevolverLista() => _lista;
+        public List<cTarea> DevolverLista()
+        {
+            return _lista;
+        }
     }
 }

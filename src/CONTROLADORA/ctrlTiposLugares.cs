@@ -7,9 +7,15 @@ namespace CONTROLADORA
     {
         private static readonly List<cTipoLugar> _lista = new List<cTipoLugar>();
 
-        public List<cTipoLugar> DevolverLista() => _lista;
+        public List<cTipoLugar> DevolverLista()
+        {
+            return _lista;
+        }
 
         // The instance the places hold, or null.
-        public cTipoLugar Buscar(int id) => _lista.Find(t => t.Id == id);
+        public cTipoLugar Buscar(int id)
+        {
+            return _lista.Find(t => t.Id == id);
+        }
     }
 }

@@ -8,9 +8,15 @@ namespace CONTROLADORA
         private static readonly List<cUnidad> _lista = new List<cUnidad>();
 
         // All units, the owners' flats (cUnidadExterna) too.
-        public List<cUnidad> DevolverLista() => _lista;
+        public List<cUnidad> DevolverLista()
+        {
+            return _lista;
+        }
 
         // The hotel's own units: all but the owners' flats.
-        public List<cUnidad> DevolverListaHotel() => _lista.FindAll(u => !(u is cUnidadExterna));
+        public List<cUnidad> DevolverListaHotel()
+        {
+            return _lista.FindAll(u => !(u is cUnidadExterna));
+        }
     }
 }

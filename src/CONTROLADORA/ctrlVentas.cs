@@ -9,10 +9,16 @@ namespace CONTROLADORA
         private static readonly List<cVenta> _lista = new List<cVenta>();
         private static readonly List<cItemConsumo> _items = new List<cItemConsumo>();
 
-        public List<cVenta> DevolverLista() => _lista;
+        public List<cVenta> DevolverLista()
+        {
+            return _lista;
+        }
 
         // The item records, each knowing its sale.
-        public List<cItemConsumo> DevolverItems() => _items;
+        public List<cItemConsumo> DevolverItems()
+        {
+            return _items;
+        }
 
         public void CargarItemsConsumos(cVenta venta)
         {

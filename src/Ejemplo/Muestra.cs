@@ -15,7 +15,10 @@ namespace Ejemplo
         public static List<cContrato> Contratos { get; } = new List<cContrato>();
         public static List<cNota> Notas { get; } = new List<cNota>();
 
-        private static DateTime M(int dia, int hora = 0) => new DateTime(2026, 3, dia, hora, 0, 0);
+        private static DateTime M(int dia, int hora = 0)
+        {
+            return new DateTime(2026, 3, dia, hora, 0, 0);
+        }
 
         // Fills every list afresh, so it can run more than once.
         public static void Cargar()
@@ -125,7 +128,10 @@ namespace Ejemplo
                 ventas.DevolverLista().Add(v);
                 return v;
             }
-            void Item(cVenta v, cConsumo consumo, int cant) => ventas.DevolverItems().Add(new cItemConsumo(v, consumo, cant));
+            void Item(cVenta v, cConsumo consumo, int cant)
+            {
+                ventas.DevolverItems().Add(new cItemConsumo(v, consumo, cant));
+            }
             cVenta bar = Venta(e1, M(13, 22));
             Item(bar, cerveza, 2);
             Item(bar, agua, 1);
@@ -147,9 +153,13 @@ namespace Ejemplo
             cConcepto propietarios = new cConcepto("Propietarios");
             int nro = 0;
             void Pago(DateTime fecha, cEstadia estadia, decimal importe, cConcepto sub, cFormaPago forma, decimal cotizacion = 1, cContrato contrato = null)
-                => new cPago(caja, ++nro, fecha, true, importe, estadias, sub, forma, estadia, cotizacion, contrato);
+            {
+                new cPago(caja, ++nro, fecha, true, importe, estadias, sub, forma, estadia, cotizacion, contrato);
+            }
             void Egreso(DateTime fecha, decimal importe, cConcepto concepto, string sub, cFormaPago forma, cContrato contrato = null)
-                => new cOperacion(caja, ++nro, fecha, false, importe, concepto, new cConcepto(sub), forma, contrato);
+            {
+                new cOperacion(caja, ++nro, fecha, false, importe, concepto, new cConcepto(sub), forma, contrato);
+            }
             new cSenia(caja, ++nro, M(1, 10), 50000, estadias, sena, transferencia, e1);
             Pago(M(1, 12), e7, 360000, pago, cuenta, 1, cJorge);
             new cSenia(caja, ++nro, M(2, 9), 300000, estadias, sena, transferencia, e2);

@@ -6,6 +6,8 @@ namespace Reportes
     /// <summary>
     /// The shift settlement report: section 0 is the report header, section 1 the page header
     /// with the texts MainWindow fills; its data come from one connection to the shift database.
+    /// It stands in for the class Crystal generates from its report file: it declares them through
+    /// the stand-in's members (stubs/Crystal), which Crystal does not have.
     /// </summary>
     public class RptLiquiacion : ReportDocument
     {

@@ -157,6 +157,9 @@ namespace REPORTES.Tests
             return v.Texto.Split('\n').First(l => l.StartsWith(parametro + ": ")).Substring(parametro.Length + 2);
         }
 
-        protected static string F(int dia) => D.AddDays(dia).ToShortDateString();
+        protected static string F(int dia)
+        {
+            return D.AddDays(dia).ToShortDateString();
+        }
     }
 }

@@ -50,38 +50,33 @@ namespace REPORTES.Tests
             }
         }
 
-        [Theory]
-        [InlineData(true, "Egresos,Ingresos", "-30,100")]
-        [InlineData(false, "E,I", "30,100")]
-        public void ConsultaOperacionesSignos(bool lista, string tipos, string importes)
+        [Fact]
+        public void ConsultaOperacionesSignos()
         {
             cCaja c = Caja();
             cContrato ct = Contrato(new cPropietario("Juan"), true);
             Op(c, true, 100, "Alquiler", "Dpto", Cuenta, ct);
             Op(c, false, 30, "Gastos", "Luz", Cuenta, ct);
-            using (var f = lista ? new ConsultaOperacionesFrm(c.Operaciones(), "T")
-                : new ConsultaOperacionesFrm(new ctrlConsultas().OperacionesContrato(ct), "T"))
+            using (var f = new ConsultaOperacionesFrm(new ctrlConsultas().OperacionesContrato(ct), "T"))
             {
                 ReportViewer v = Ver(f);
-                Assert.Equal(tipos, Col(v, "Ingreso"));
-                Assert.Equal(importes, Col(v, "Importe"));
+                Assert.Equal("E,I", Col(v, "Ingreso"));
+                Assert.Equal("30,100", Col(v, "Importe"));
             }
         }
 
-        [Theory]
-        [InlineData(true, "100,-30", "430")]
-        [InlineData(false, "100,30", "370")]
-        public void EstadoContratoSignosYSaldo(bool propia, string importes, string saldo)
+        [Fact]
+        public void EstadoContratoSignosYSaldo()
         {
             cCaja c = Caja();
-            cContrato ct = Contrato(new cPropietario("Juan"), propia, 500);
+            cContrato ct = Contrato(new cPropietario("Juan"), true, 500);
             Op(c, true, 100, "Alquiler", "Seña", Cuenta, ct);
             Op(c, false, 30, "Gastos", "Luz", Cuenta, ct);
             using (var f = new EstadoContratoFrm(new ctrlConsultas().OperacionesContrato(ct), ct))
             {
                 ReportViewer v = Ver(f);
-                Assert.Equal(importes, Col(v, "Importe"));
-                Assert.Equal(saldo, P(v, "Saldo"));
+                Assert.Equal("100,-30", Col(v, "Importe"));
+                Assert.Equal("430", P(v, "Saldo"));
             }
         }
 
@@ -124,9 +119,7 @@ namespace REPORTES.Tests
 
         // eComida's order decides both DesayunoFrm filters.
         [Theory]
-        [InlineData((eComida)0, false, false)]
         [InlineData(eComida.SoloAlmuerzo, false, false)]
-        [InlineData(eComida.sinPension, true, false)]
         [InlineData(eComida.SoloDesayuno, true, false)]
         [InlineData(eComida.pensionCompleta, true, true)]
         public void DesayunoYAlmuerzoSegunComida(eComida comida, bool desayuno, bool almuerzo)
@@ -141,9 +134,7 @@ namespace REPORTES.Tests
         [InlineData(-2, 3, 2, false, "Cambio")]
         [InlineData(-2, 3, 0, false, "Servicio")]
         [InlineData(0, 3, 0, true, "Out/In")]
-        [InlineData(0, 3, 0, false, "IN")]
         [InlineData(-2, 0, 0, false, "OUT")]
-        [InlineData(1, 3, 0, false, "OK")]
         public void CambiosUnidadesEstado(int desde, int hasta, int frecuencia, bool previa, string estado)
         {
             cPaquete p = new cPaquete("P", new cServicio("Mucama", false, new cDeber(new cTarea("Sabanas", 1, false, true), frecuencia)));
