@@ -26,7 +26,7 @@ namespace CLASES
             Cotizar = cotizar;
         }
         public string Nombre { get; set; }
-        // The money goes to a contract's account: its operations carry a contract.
+        // The money may go to a contract's account: then its operation carries the contract.
         public bool VerCuentas { get; set; }
         // A foreign currency: a payment is worth its amount times its quote.
         public bool Cotizar { get; set; }
@@ -154,7 +154,7 @@ namespace CLASES
                     continue;
                 if (!op.EsIngreso())
                     movimiento -= op.Importe;
-                else if (!(op.FormaPago.VerCuentas && !op.oContrato().Cuenta.Propia))
+                else if (!(op.FormaPago.VerCuentas && op.oContrato() != null && !op.oContrato().Cuenta.Propia))
                     movimiento += op.Importe;
             }
             return new cSubtotal(subtotal.FormaDePago, subtotal.Importe - movimiento);

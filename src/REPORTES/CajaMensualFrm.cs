@@ -59,7 +59,7 @@ namespace REPORTES {
                         // Income to a third-party account also adds an Egresos row for the same
                         // amount before its Ingresos row. For example, 100 paid to an owner's
                         // account adds 100 to both ingreso and egreso.
-                        if (obj.FormaPago.VerCuentas)
+                        if (obj.FormaPago.VerCuentas && obj.oContrato() != null)
                         {
                             if (!obj.oContrato().Cuenta.Propia)
                             {

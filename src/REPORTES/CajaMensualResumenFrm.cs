@@ -183,7 +183,7 @@ namespace REPORTES
             // This loads the calendar month that contains the cash date, from the first of that
             // month up to the first of the next. For a date of 15 March, that is 1 March to 1
             // April.
-            controlOcupaciones.CargarDesde(_caja.Fecha.AddDays(-_caja.Fecha.Day + 1), _caja.Fecha.AddMonths(1).AddDays(-_caja.Fecha.Day + 1));
+            controlOcupaciones.CargarDesde(_caja.Fecha.AddDays(-_caja.Fecha.Day + 1), _caja.Fecha.AddDays(-_caja.Fecha.Day + 1).AddMonths(1));
             foreach (cReserva reserva in controlReservas.DevolverLista())
             {
                 // A stay counts in the month of its last night. A stay ending on 1 April falls
@@ -246,7 +246,7 @@ namespace REPORTES
                             // Income reaches the expense table only when the payment form shows
                             // accounts and the contract's account is not the house's own. Any
                             // other income is left out of this table.
-                            if (obj.FormaPago.VerCuentas)
+                            if (obj.FormaPago.VerCuentas && obj.oContrato() != null)
                             {
                                 if (!obj.oContrato().Cuenta.Propia)
                                 {

@@ -125,6 +125,10 @@ namespace Reportes
                 MessageBox.Show("Error: " + ex.ToString());
                 throw;
             }
+            finally
+            {
+                db.Dispose();
+            }
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
@@ -137,16 +141,18 @@ namespace Reportes
         /// </summary>
         private void LenarParametros()
         {
-            INFORESTEntities db = new INFORESTEntities();
-            var tdata = from P in db.TPARAMETRO select P;
-            foreach (var tinfo in tdata)
+            using (INFORESTEntities db = new INFORESTEntities())
             {
-                NombreLocal = tinfo.tRazonSocial;
+                var tdata = from P in db.TPARAMETRO select P;
+                foreach (var tinfo in tdata)
+                {
+                    NombreLocal = tinfo.tRazonSocial;
+                }
+                var tTurno = from T in db.MTURNO select T;
+                cmbTurno.SelectedValuePath = "tTurno";
+                cmbTurno.DisplayMemberPath = "tTurno";
+                cmbTurno.ItemsSource = tTurno.ToList();
             }
-            var tTurno = from T in db.MTURNO select T;
-            cmbTurno.SelectedValuePath = "tTurno";
-            cmbTurno.DisplayMemberPath = "tTurno";
-            cmbTurno.ItemsSource = tTurno.ToList();
             dtpFinicio.SelectedDate = DateTime.Now;
             dtpFfin.SelectedDate = DateTime.Now;
 

@@ -40,7 +40,7 @@ namespace Microsoft.Reporting.WinForms
         public object Value { get; set; }
     }
 
-    public class LocalReport
+    public class LocalReport : IDisposable
     {
         private Assembly _ensamblado;
         private string _recurso;
@@ -114,6 +114,14 @@ namespace Microsoft.Reporting.WinForms
                 }
             }
             Texto = sb.ToString();
+        }
+
+        // Lets go of the report definition, its values and its data sources.
+        public void Dispose()
+        {
+            _rdl = null;
+            _valores.Clear();
+            DataSources.Clear();
         }
 
         public byte[] Render(string format)

@@ -81,6 +81,7 @@ namespace REPORTES.Tests
             Op(c, false, 60, "Sueldos", "Marzo");
             Op(c, true, 15, "Bar", "Consumos externos");
             Op(c, true, 99, "Alojamiento", "Contado");
+            Op(c, true, 25, "Alquiler", "Varios", Cuenta);
             using (var f = new CajaMensualResumenFrm(c))
             {
                 ReportViewer v = Ver(f);

@@ -39,14 +39,18 @@ namespace REPORTES.Tests
             Op(c, true, 80, "Alquiler", "Propio", Cuenta, Contrato(p, true));
             // The beach account's income is paid out as Balnearios.
             Op(c, true, 70, "Alquiler", "Carpa", Cuenta, new cContrato(new cCuenta("Carlos Gomez Ruiz (3)", false, new cPropietario("Carlos")), D, D, 0, 0));
+            // Income on a form that shows accounts but with no contract is income alone.
+            Op(c, true, 25, "Alquiler", "Varios", Cuenta);
+            c.Subtotales().Add(new cSubtotal(Cuenta, 500));
             using (var f = new CajaMensualFrm(c))
             {
                 ReportViewer v = Ver(f);
-                Assert.Equal("Egresos,Egresos,Ingresos,Ingresos,Ingresos,Ingresos", Col(v, "Ingreso", "Operaciones"));
+                Assert.Equal("Egresos,Egresos,Ingresos,Ingresos,Ingresos,Ingresos,Ingresos", Col(v, "Ingreso", "Operaciones"));
                 Assert.Equal("Egresos|Departamentos con servicios |Dpto 1|Cta Juan-Cuenta|200", T(v, "Operaciones").Split(';')[0]);
                 Assert.Equal("Egresos|Balnearios||Carlos Gomez Ruiz (3)-Cuenta|70", T(v, "Operaciones").Split(';')[1]);
-                Assert.Equal("390", P(v, "Ingresos"));
+                Assert.Equal("415", P(v, "Ingresos"));
                 Assert.Equal("270", P(v, "Egresos"));
+                Assert.Equal("Cuenta|395|500", T(v, "Subtotales"));
             }
         }
 
