@@ -107,7 +107,7 @@ namespace REPORTES
         private void CajaMensualResumenFrm_KeyDown(object sender, KeyEventArgs e)
         {
             // The form sets KeyPreview, so F1 arrives here even while the report viewer has focus.
-            if ((int)Keys.F1 == e.KeyValue)
+            if (e.KeyCode == Keys.F1)
             {
                 OpenFileDialog open = new OpenFileDialog();
                 open.Filter = "Excel 2007(*.xlsx)|*.xlsx|Excel 2003 (*.xls)|*.xls|Todos (*.*)|*.*";

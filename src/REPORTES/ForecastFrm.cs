@@ -176,7 +176,7 @@ namespace REPORTES
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(166)))), ((int)(((byte)(70)))), ((int)(((byte)(134)))));
+            this.BackColor = System.Drawing.Color.FromArgb(166, 70, 134);
             this.ClientSize = new System.Drawing.Size(786, 506);
             this.Controls.Add(this.reportViewer1);
             this.Name = "ForecastFrm";

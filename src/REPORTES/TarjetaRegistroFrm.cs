@@ -83,7 +83,7 @@ namespace REPORTES
 
                     reportViewer1.LocalReport.SetParameters(new ReportParameter("Nombre", cConfiguracion.Hotel.Nombre));
                     reportViewer1.LocalReport.SetParameters(new ReportParameter("Slogan", cConfiguracion.Hotel.Slogan));
-                    reportViewer1.LocalReport.SetParameters(new ReportParameter("Unidad", "Habitación : " + (_estadia).Lugar.Nombre));
+                    reportViewer1.LocalReport.SetParameters(new ReportParameter("Unidad", "Habitación : " + _estadia.Lugar.Nombre));
 
                     // "Imagen" is set only when a logo exists. Otherwise the report keeps whatever
                     // default it defines.
@@ -96,7 +96,7 @@ namespace REPORTES
 
                     reportViewer1.LocalReport.SetParameters(new ReportParameter("Nombre", cConfiguracion.Inmobiliaria.Nombre));
                     reportViewer1.LocalReport.SetParameters(new ReportParameter("Slogan", cConfiguracion.Inmobiliaria.Slogan));
-                    reportViewer1.LocalReport.SetParameters(new ReportParameter("Unidad", "Departamento : " + (_estadia).Lugar.Nombre));
+                    reportViewer1.LocalReport.SetParameters(new ReportParameter("Unidad", "Departamento : " + _estadia.Lugar.Nombre));
                     if (cConfiguracion.Inmobiliaria.Logo != null)
                         reportViewer1.LocalReport.SetParameters(new ReportParameter("Imagen", Convert.ToBase64String(cConfiguracion.Inmobiliaria.Logo)));
                 }
