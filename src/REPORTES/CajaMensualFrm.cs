@@ -27,7 +27,6 @@ namespace REPORTES {
 		{
             // The window title, Fecha and DisplayName all come from the cash box's ToString.
             this.Text = _caja.ToString();
-            CONTROLADORA.ctrlReservas ctrl = new CONTROLADORA.ctrlReservas();
             System.Data.DataTable tabla = new System.Data.DataTable();
             tabla.Columns.Add("Ingreso", typeof(string));
             tabla.Columns.Add("Concepto", typeof(string));

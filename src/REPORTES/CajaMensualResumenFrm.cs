@@ -143,7 +143,6 @@ namespace REPORTES
                         worksheet.Cells[posx, j] = con.Total;
                     }
                 }
-                posx = 1;
                 // The billing block skips some rows partway. January to March go to rows 4 to 6,
                 // and April to December go to rows 13 to 21.
                 if (_caja.Fecha.Month < 4)
@@ -213,7 +212,6 @@ namespace REPORTES
             tabla.Rows.Add(fila);
             AgregarAConcepto(_listaFacturacion, "VARIOS", _varios);
             this.Text = _caja.ToString();
-            ctrlReservas controlReserva = new ctrlReservas();
             DataTable tabla2 = new DataTable();
             tabla2.Columns.Add("Ingreso", typeof(string));
             tabla2.Columns.Add("Concepto", typeof(string));

@@ -218,8 +218,6 @@ namespace REPORTES {
             }
             else
             {
-                CONTROLADORA.ctrlUnidadesExternas ctrUnidades = new CONTROLADORA.ctrlUnidadesExternas();
-
                 foreach (cMucamaSeleccion uni in _mucamaSeleccion)
                 {
                     tabla.Rows.InsertAt(CrearFila(tabla, uni.DeberUnidad.Unidad,uni), 0);

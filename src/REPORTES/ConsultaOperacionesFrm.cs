@@ -73,10 +73,8 @@ namespace REPORTES
             this.Text = _titulo;
 
             DataRow row = null;
-            ctrlReservas controlador;
             if (_lista != null)
             {                
-                controlador = new ctrlReservas();
                 bool resultado = true;
                 foreach (cOperacion op in _lista)
                 {

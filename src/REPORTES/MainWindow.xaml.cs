@@ -43,7 +43,7 @@ namespace Reportes
                 // @tipooper.
                 int tOperativo;
                 DateTime _fInicio = DateTime.Now;
-                string _tturno = "", _usuario = ""; string rangofac = "";
+                string _tturno = "", _usuario = "";
                 string _mensaje = "";
                 if (chkTurno.IsChecked == true)
                 {

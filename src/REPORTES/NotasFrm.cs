@@ -31,7 +31,6 @@ namespace REPORTES
         /// </summary>
         private void Form1_Shown(object sender, EventArgs e)
         {            
-            ctrlReservas ctrl = new ctrlReservas();            
             DataTable dtNotas = new DataTable();
             dtNotas.Columns.Add("Receptor", typeof(string));
             dtNotas.Columns.Add("Emisor", typeof(string));

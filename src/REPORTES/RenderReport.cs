@@ -55,9 +55,7 @@ namespace REPORTES
                 report.Refresh();
 
                 // The result is the whole PDF file in memory, ready to save or attach.
-                byte[] bytes = report.Render("PDF");
-
-                return bytes;
+                return report.Render("PDF");
             }
         }
     }
