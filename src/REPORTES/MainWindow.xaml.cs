@@ -116,8 +116,8 @@ namespace Reportes
                 cryRpt.ReportDefinition.Sections[1].ReportObjects["txtFechaTurno"].Text = _fInicio.ToLongDateString();
                 cryRpt.ReportDefinition.Sections[1].ReportObjects["txtFactura"].Text = _mensaje;
                 cryRpt.ReportDefinition.Sections[1].ReportObjects["txtUsuario"].Text = _usuario;
-                frmVisor fneVisor = new frmVisor();
-                fneVisor.cryRpt = cryRpt; fneVisor.ShowDialog();
+                frmVisor visor = new frmVisor();
+                visor.cryRpt = cryRpt; visor.ShowDialog();
             }
             catch (Exception ex)
             {
@@ -133,13 +133,13 @@ namespace Reportes
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            LenarParametros();
+            LlenarParametros();
         }
 
         /// <summary>
         /// Loads the business name and the shift list, and sets both dates to today.
         /// </summary>
-        private void LenarParametros()
+        private void LlenarParametros()
         {
             using (INFORESTEntities db = new INFORESTEntities())
             {
