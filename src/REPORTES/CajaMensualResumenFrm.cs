@@ -72,12 +72,12 @@ namespace REPORTES
             lista.Add(objnew);
             return objnew;
         }
-        private void AgregarAConcepto(List<cResumenConcepto> lista, string nombre, decimal obj)
+        private void AgregarAConcepto(List<cResumenConcepto> lista, string nombre, decimal importe)
         {
             // Names are upper-cased on the way in. Any lookup by a mixed-case name will not reach
             // these entries.
             cResumenConcepto con = Buscar(lista, nombre.ToUpper());
-            con.AgregarOperacion(obj);
+            con.AgregarOperacion(importe);
         }
         /// <summary>
         /// This has side effects beyond building the row. It adds the stay's amount to the billing

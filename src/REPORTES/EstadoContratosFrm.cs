@@ -77,7 +77,7 @@ namespace REPORTES
         private void Form1_Shown(object sender, EventArgs e)
         {            
             DataTable dtContratos = CrearDataTableContratos();
-            DataRow dt;
+            DataRow dr;
             ctrlConsultas ctrl = new ctrlConsultas();
             ctrlUnidadesExternas ctrlUnidades = new ctrlUnidadesExternas();
             decimal depositado;
@@ -108,12 +108,12 @@ namespace REPORTES
                     decimal valor = obj.Total / unidades.Count;
                     foreach (cUnidadExterna unidad in unidades)
                     {
-                        dt = CrearFilaContrato(dtContratos, operaciones, obj, unidad);
-                        dt["Importe"] = valor;
-                        dt["Depositado"] = depositado;
+                        dr = CrearFilaContrato(dtContratos, operaciones, obj, unidad);
+                        dr["Importe"] = valor;
+                        dr["Depositado"] = depositado;
                         // Example: 300 − (50 + 20 Pagos) = 230.
-                        dt["Saldo"] = valor - (depositado + Convert.ToDecimal(dt["Pagos"]));
-                        dtContratos.Rows.Add(dt);
+                        dr["Saldo"] = valor - (depositado + Convert.ToDecimal(dr["Pagos"]));
+                        dtContratos.Rows.Add(dr);
                     }
                 }                
             }

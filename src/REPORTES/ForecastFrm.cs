@@ -42,8 +42,8 @@ namespace REPORTES
         {
             int result=0;
             List<cEstadiaCompleja> listaCompletos = lista.FindAll(delegate(cEstadiaCompleja aux) { return aux.Reserva().Comida()>0; });
-            foreach (cEstadiaCompleja reserva in listaCompletos)
-                result += reserva.Pax;
+            foreach (cEstadiaCompleja estadia in listaCompletos)
+                result += estadia.Pax;
             return result;
         }
 

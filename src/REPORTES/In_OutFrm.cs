@@ -66,22 +66,22 @@ namespace REPORTES
 
             // The _in list is reused for the check-out stays.
             _in = ctrl.Check_Out(_fecha, true);
-            DataTable taboutdo = new DataTable();
-            taboutdo.Columns.Add("Nro", typeof(string));
-            taboutdo.Columns.Add("Nombre", typeof(string));
-            taboutdo.Columns.Add("Unidad", typeof(string));
-            taboutdo.Columns.Add("Deuda", typeof(string));
+            DataTable tabout = new DataTable();
+            tabout.Columns.Add("Nro", typeof(string));
+            tabout.Columns.Add("Nombre", typeof(string));
+            tabout.Columns.Add("Unidad", typeof(string));
+            tabout.Columns.Add("Deuda", typeof(string));
             foreach (cEstadiaCompleja EST in _in)
             {
-                drin = taboutdo.NewRow();
+                drin = tabout.NewRow();
                 drin["Nro"] = EST.Reserva().ID();
                 drin["Nombre"] = EST.Reserva().Cliente.Nombre;
                 drin["Unidad"] = EST.Lugar.Nombre;
                 // Deuda is the same booking-level remainder, repeated per stay.
                 drin["Deuda"] = EST.Reserva().TotalRestante();
-                taboutdo.Rows.Add(drin);
+                tabout.Rows.Add(drin);
             }
-            bs_out.DataSource = taboutdo;
+            bs_out.DataSource = tabout;
 
 
             // One Fecha parameter serves both lists. It is set after both sources are bound and

@@ -40,10 +40,10 @@ namespace REPORTES
         /// </summary>
         private cEstadiaCompleja Buscar(cUnidad obj)
         {
-            foreach (cEstadiaCompleja reserva in _lista)
+            foreach (cEstadiaCompleja estadia in _lista)
             {
-                if (reserva.Lugar == obj)
-                    return reserva;
+                if (estadia.Lugar == obj)
+                    return estadia;
             }
             return null;
         }
@@ -64,42 +64,42 @@ namespace REPORTES
             table.Columns.Add(this.dt_base.OCUPACIONES.ObservacionesColumn.ColumnName, typeof(string));
 
             DataRow row = null;
-            cEstadiaCompleja reserva2 = null;
-            ctrlUnidades cUnidades = new ctrlUnidades();
+            cEstadiaCompleja estadia = null;
+            ctrlUnidades controlUnidades = new ctrlUnidades();
             decimal TotalRes = 0, TotalSaldo = 0, TotalDep = 0;
             
             // Maps reservation ID to the first unit name it was shown on, so later units of the
             // same reservation point back to it.
-            Dictionary<int, string> contratosProcesados = new Dictionary<int, string>();
-            foreach (cUnidad hab in cUnidades.DevolverListaHotel())
+            Dictionary<int, string> reservasProcesadas = new Dictionary<int, string>();
+            foreach (cUnidad hab in controlUnidades.DevolverListaHotel())
             {
-                reserva2 = Buscar(hab);
+                estadia = Buscar(hab);
                 row = table.NewRow();
-                if (reserva2 != null)
+                if (estadia != null)
                 {
-                    row["Nro"] = reserva2.Reserva().ID();
-                    row["Nombre"] = reserva2.Reserva().Cliente.Nombre;
-                    row["Unidad"] = reserva2.Lugar.Nombre;
-                    row["Observaciones"] = reserva2.Reserva().Observaciones;
+                    row["Nro"] = estadia.Reserva().ID();
+                    row["Nombre"] = estadia.Reserva().Cliente.Nombre;
+                    row["Unidad"] = estadia.Lugar.Nombre;
+                    row["Observaciones"] = estadia.Reserva().Observaciones;
 
                     // Only the first unit of a reservation carries its balance, payments and
                     // total; for example a reservation on units A and B shows 1000 on A and 0 on
                     // B, and adds 1000 once to the totals.
-                    if (!contratosProcesados.ContainsKey(reserva2.Reserva().ID()))
+                    if (!reservasProcesadas.ContainsKey(estadia.Reserva().ID()))
                     {
-                        row["Saldo"] = reserva2.Reserva().TotalRestante();
-                        row["Deposito"] = reserva2.Reserva().TotalPagos();
-                        row["Total"] = reserva2.Reserva().TotalEstadia();
-                        contratosProcesados[reserva2.Reserva().ID()] = reserva2.Lugar.Nombre;                        
-                        TotalSaldo = TotalSaldo + reserva2.Reserva().TotalRestante();
-                        TotalDep = TotalDep + reserva2.Reserva().TotalPagos();
-                        TotalRes = TotalRes + reserva2.Reserva().TotalEstadia();  
+                        row["Saldo"] = estadia.Reserva().TotalRestante();
+                        row["Deposito"] = estadia.Reserva().TotalPagos();
+                        row["Total"] = estadia.Reserva().TotalEstadia();
+                        reservasProcesadas[estadia.Reserva().ID()] = estadia.Lugar.Nombre;                        
+                        TotalSaldo = TotalSaldo + estadia.Reserva().TotalRestante();
+                        TotalDep = TotalDep + estadia.Reserva().TotalPagos();
+                        TotalRes = TotalRes + estadia.Reserva().TotalEstadia();  
                     }
                     else
                     {
                         // Replaces the reservation's observations with a pointer to the unit that
                         // holds its amounts.
-                        row["Observaciones"] = "Ver unidad "+ contratosProcesados[reserva2.Reserva().ID()];
+                        row["Observaciones"] = "Ver unidad "+ reservasProcesadas[estadia.Reserva().ID()];
                         row["Saldo"] = 0;
                         row["Deposito"] = 0;
                         row["Total"] = 0;

@@ -39,10 +39,10 @@ namespace REPORTES
         /// </summary>
         private cEstadiaCompleja Buscar(cUnidad obj)
         {
-            foreach (cEstadiaCompleja reserva in _lista)
+            foreach (cEstadiaCompleja estadia in _lista)
             {
-                if (reserva.Lugar == obj)
-                    return reserva;
+                if (estadia.Lugar == obj)
+                    return estadia;
             }
             return null;
         }
@@ -63,33 +63,33 @@ namespace REPORTES
             table.Columns.Add("Origen", typeof(string));                        
 
             DataRow row = null;
-            cEstadiaCompleja reserva2 = null;
-            ctrlUnidades cUnidades = new ctrlUnidades();
+            cEstadiaCompleja estadia = null;
+            ctrlUnidades controlUnidades = new ctrlUnidades();
             
-            foreach (cUnidad hab in cUnidades.DevolverListaHotel())
+            foreach (cUnidad hab in controlUnidades.DevolverListaHotel())
             {
-                reserva2 = Buscar(hab);
+                estadia = Buscar(hab);
                 row = table.NewRow();
-                if (reserva2 != null)
+                if (estadia != null)
                 {
-                    row["Nro"] = reserva2.Reserva().ID();
-                    row["Nombre"] = reserva2.Reserva().Cliente.Nombre;
-                    row["Unidad"] = reserva2.Lugar.Nombre;                    
+                    row["Nro"] = estadia.Reserva().ID();
+                    row["Nombre"] = estadia.Reserva().Cliente.Nombre;
+                    row["Unidad"] = estadia.Lugar.Nombre;                    
                     // sinPension shows as "Des", pensionCompleta as "PC", any other nonzero plan
                     // as "MP", and zero as "Nin".
-                    if (eComida.sinPension == reserva2.Reserva().Comida())
+                    if (eComida.sinPension == estadia.Reserva().Comida())
                         row["Regimen"] = "Des";
-                    else if (eComida.pensionCompleta == reserva2.Reserva().Comida())
+                    else if (eComida.pensionCompleta == estadia.Reserva().Comida())
                         row["Regimen"] = "PC";
-                    else if (!(eComida.pensionCompleta == reserva2.Reserva().Comida() || 0 == reserva2.Reserva().Comida()))
+                    else if (!(eComida.pensionCompleta == estadia.Reserva().Comida() || 0 == estadia.Reserva().Comida()))
                         row["Regimen"] = "MP";                                        
                     else
                         row["Regimen"] = "Nin";                    
-                    row["Pax"] = reserva2.Pax;
+                    row["Pax"] = estadia.Pax;
                     // The Deposito column holds the remaining balance as text, not the amount
                     // paid.
-                    row["Deposito"] = reserva2.Reserva().TotalRestante();
-                    row["Origen"] = reserva2.Reserva().Observaciones;
+                    row["Deposito"] = estadia.Reserva().TotalRestante();
+                    row["Origen"] = estadia.Reserva().Observaciones;
                 }
                 else
                 { 

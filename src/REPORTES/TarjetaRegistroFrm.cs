@@ -46,17 +46,17 @@ namespace REPORTES
 
             // Every extra service's Lugar must be a cAdicional. Any other type throws here, and
             // the catch below only shows the message.
-            cAdicional aux2 = (cAdicional)aux.Lugar;
+            cAdicional adicional = (cAdicional)aux.Lugar;
         
             // Beach services show the owner's name in Observaciones in place of the service
             // description.
-            if (aux2.Tipo().Descripcion == "Playa")
+            if (adicional.Tipo().Descripcion == "Playa")
             {
-                fila["Nombre"] = aux2.Tipo().Descripcion;
-                fila["Observaciones"] = aux2.Propietario.Nombre;
+                fila["Nombre"] = adicional.Tipo().Descripcion;
+                fila["Observaciones"] = adicional.Propietario.Nombre;
             }
             else
-                fila["Nombre"] = aux2.Tipo().Descripcion + " - " + aux.Lugar.Nombre;
+                fila["Nombre"] = adicional.Tipo().Descripcion + " - " + aux.Lugar.Nombre;
 
 
             fila["Valido"] = aux.Desde.ToShortDateString() + " al " + aux.Hasta.ToShortDateString();
@@ -128,13 +128,13 @@ namespace REPORTES
                 {
                     // Party size shown on every extra-service row. It stays "-" when there is no
                     // complex stay to take it from.
-                    string fila = "-";
+                    string pax = "-";
 
                     if (_estadia is cEstadiaCompleja)
-                        fila = ((cEstadiaCompleja)_estadia).Pax.ToString();
+                        pax = ((cEstadiaCompleja)_estadia).Pax.ToString();
 
                     else if (_obj.EstadiasComplejas().Count > 0)
-                        fila = _obj.EstadiasComplejas()[0].Pax.ToString();
+                        pax = _obj.EstadiasComplejas()[0].Pax.ToString();
                 
 
                     foreach (cEstadia aux in _obj.Adicionales())
@@ -147,12 +147,12 @@ namespace REPORTES
                                 // stay from 12 to 15 gives 12 > 12, which is false, so it is
                                 // skipped.
                                 if (aux.Desde < _estadia.Hasta && aux.Hasta > _estadia.Desde)                
-                                    tabla.Rows.Add(Fila(tabla, aux, fila));
+                                    tabla.Rows.Add(Fila(tabla, aux, pax));
                             }
 
                             else
                             {
-                                tabla.Rows.Add(Fila(tabla, aux, fila));
+                                tabla.Rows.Add(Fila(tabla, aux, pax));
                             }                
                     }
                 }
